@@ -1,0 +1,20 @@
+namespace GoogleMobileAds.Common
+{
+    /// <summary>
+    /// One Fire method per ad event. Only the failure event carries a message.
+    /// </summary>
+    internal interface IAdListener
+    {
+        void FireAdLoaded();
+
+        void FireAdFailedToLoad(string message);
+
+        void FireAdOpened();
+
+        void FireAdClosing();
+
+        void FireAdClosed();
+
+        void FireAdLeftApplication();
+    }
+}
