@@ -1,6 +1,7 @@
 // A stand-in for the Unity engine, which these machines lack. Engine is the engine's own part, for
 // the example and the tests: the current scene's objects and the frame step that does what Unity
 // does each frame. Time and WaitForSeconds are the members of Unity's that it drives.
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -89,8 +90,8 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Calls a method, public or not, by name; false when the component has none. An exception is
-        /// logged and the game goes on, as in Unity.
+        /// Calls a method, public or not, by name; false when the component has none. An exception, or
+        /// a value that the method can't take, is logged and the game goes on, as in Unity.
         /// </summary>
         internal static bool Call(Component component, string methodName, object value)
         {
@@ -103,9 +104,9 @@ namespace UnityEngine
             {
                 method.Invoke(component, method.GetParameters().Length == 0 ? null : new[] { value });
             }
-            catch (TargetInvocationException e)
+            catch (Exception e)
             {
-                Debug.Log(e.InnerException);
+                Debug.Log(e.InnerException ?? e);
             }
             return true;
         }
