@@ -193,10 +193,9 @@ public class GameManager : MonoBehaviour
             PlayerPrefs.SetInt("cash", PlayerPrefs.GetInt("cash") + score);
             GameObject.Find("CurrencyText").GetComponent<Text>().text = PlayerPrefs.GetInt("cash").ToString();
 
-            // Rank rises only when the new cash total lands exactly on a multiple of 5000. For
-            // example 4990 plus 10 gives 5000 and ranks up, but 4990 plus 20 gives 5010 and does
-            // not.
-            if (PlayerPrefs.GetInt("cash") % 5000 == 0)
+            // Rank rises when the new cash total reaches or passes a multiple of 5000. For example
+            // 4990 plus 10 gives 5000 and 4990 plus 20 gives 5010, and both rank up.
+            if (PlayerPrefs.GetInt("cash") / 5000 > (PlayerPrefs.GetInt("cash") - score) / 5000)
             {
 
                 // Easy stops raising rank at 4 and Normal at 8. Hard has no cap.
@@ -238,7 +237,7 @@ public class GameManager : MonoBehaviour
     public void FireButtonDown()
     {
         // If no weapon button was pressed yet, firing defaults to weapon 0.
-        if (!weaponSelected)
+        if (!weaponSelected && flightView.Target)
         {
             flightView.Target.GetComponent<WeaponController>().GetComponent<WeaponController>().CurrentWeapon = 0;
         }

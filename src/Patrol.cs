@@ -32,7 +32,7 @@ public class Patrol : MonoBehaviour
 
     void Update()
     {
-        if (agent.remainingDistance < 0.5f)
+        if (!agent.pathPending && agent.remainingDistance < 0.5f)
         {
             GotoNextPoint();
             Debug.Log("UpdatedConditionIsCalled");

@@ -17,18 +17,18 @@ public class Takeoff : MonoBehaviour
 
     void Start()
     {
-        thrust = 5000.0f;
+        thrust = 83.333f;
         rb = f16.GetComponent<Rigidbody>();
         Debug.Log("Assigning Values");
         rb.freezeRotation = true;
-        upSpeed = 150.0f;
+        upSpeed = 2.5f;
     }
     void Update()
     {
         if (isFlightMode)
         {
-            // At 60 fps this gives 2.5 up and about 83 forward.
-            rb.velocity = new Vector3(0, upSpeed * Time.deltaTime, thrust * Time.deltaTime);
+            // Velocity is per second, so the speed is the same at any frame rate.
+            rb.velocity = new Vector3(0, upSpeed, thrust);
         }
         else
         {

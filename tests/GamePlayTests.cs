@@ -89,6 +89,10 @@ public class GamePlayTests : SceneTest
         Send("GameManager", "FireButtonDown");
         Frames(1);
         Assert.Equal(1, Engine.Objects.Count(o => o.name == "Missile(Clone)"));
+
+        MainMenu.SelectedPlane = 3;
+        Load("GamePlay");
+        Assert.Equal("", Output(() => Send("GameManager", "FireButtonDown")));
     }
 
     [Fact]
@@ -106,7 +110,7 @@ public class GamePlayTests : SceneTest
     }
 
     [Fact]
-    public void AddScoreAddsScoreCashAndKillsAndRanksUpOnlyOnAMultipleOf5000()
+    public void AddScoreAddsScoreCashAndKillsAndRanksUpOnReachingAMultipleOf5000()
     {
         AttackLevelScript.Level = "Hard";
         PlayerPrefs.SetInt("cash", 4000);
@@ -115,12 +119,12 @@ public class GamePlayTests : SceneTest
 
         Send("GameManager", "AddScore", 990);
         Assert.Equal(0, PlayerPrefs.GetInt("rank"));
-        Send("GameManager", "AddScore", 10);
+        Send("GameManager", "AddScore", 20);
 
-        Assert.Equal(5000, PlayerPrefs.GetInt("cash"));
-        Assert.Equal("5000", TextOf("CurrencyText"));
+        Assert.Equal(5010, PlayerPrefs.GetInt("cash"));
+        Assert.Equal("5010", TextOf("CurrencyText"));
         Assert.Equal(1, PlayerPrefs.GetInt("rank"));
-        Assert.Equal(1000, game.Score);
+        Assert.Equal(1010, game.Score);
         Assert.Equal(2, game.Killed);
     }
 
@@ -190,6 +194,9 @@ public class GamePlayTests : SceneTest
         Send("TakeOffButton", "ButtonTakOffDown");
         Frames(1);
         Assert.Equal(2.5f, body.velocity.y, 3);
+        Assert.Equal(83.333f, body.velocity.z, 2);
+        Time.timeScale = 0.5f;
+        Frames(1);
         Assert.Equal(83.333f, body.velocity.z, 2);
 
         body.velocity = new Vector3();

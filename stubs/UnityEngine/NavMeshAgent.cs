@@ -9,6 +9,14 @@ namespace UnityEngine.AI
         public bool autoBraking = true;
         public Vector3 destination;
 
+        /// <summary>
+        /// The straight path is found at once, so none is ever pending.
+        /// </summary>
+        public bool pathPending
+        {
+            get { return false; }
+        }
+
         public float remainingDistance
         {
             get { return (destination - transform.position).magnitude; }
