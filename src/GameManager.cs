@@ -239,7 +239,7 @@ public class GameManager : MonoBehaviour
         // If no weapon button was pressed yet, firing defaults to weapon 0.
         if (!weaponSelected && flightView.Target)
         {
-            flightView.Target.GetComponent<WeaponController>().GetComponent<WeaponController>().CurrentWeapon = 0;
+            flightView.Target.GetComponent<WeaponController>().CurrentWeapon = 0;
         }
 
         fireButtonPressed = true;
