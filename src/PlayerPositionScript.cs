@@ -30,7 +30,7 @@ public class PlayerPositionScript : MonoBehaviour {
 	void Update () {
 
         // Shown height is y times 10, truncated: y = 12.34 displays "123 ft".
-        planeHeight = string.Empty + (int)((transform.position.y)*10) + " ft";
+        planeHeight = (int)(transform.position.y * 10) + " ft";
 
         Pointer.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
         Pointer.transform.eulerAngles = new Vector3(90, 324 + transform.eulerAngles.y, 0);
