@@ -12,12 +12,12 @@ public class Takeoff : MonoBehaviour
 
     Rigidbody rb;
 
-    private float thrust;
+    private float forwardSpeed;
     private float upSpeed;
 
     void Start()
     {
-        thrust = 83.333f;
+        forwardSpeed = 83.333f;
         rb = f16.GetComponent<Rigidbody>();
         Debug.Log("Assigning Values");
         rb.freezeRotation = true;
@@ -28,7 +28,7 @@ public class Takeoff : MonoBehaviour
         if (isFlightMode)
         {
             // Velocity is per second, so the speed is the same at any frame rate.
-            rb.velocity = new Vector3(0, upSpeed, thrust);
+            rb.velocity = new Vector3(0, upSpeed, forwardSpeed);
         }
         else
         {
